@@ -1,0 +1,102 @@
+using System;
+using System.Text;
+using Android.App;
+using Android.Content;
+using Android.Net;
+using Android.OS;
+using Android.Runtime;
+using Android.Views;
+using Android.Widget;
+using FenneVio.Droid.Core;
+using FenneVio.Droid.Result;
+using FenneVio.Droid.DataBase;
+using Android.Graphics;
+using Android.Views.InputMethods;
+using FenneVio.Droid.Helpers;
+using ZALLENIX.Mobile.android.Adapters;
+using FenneVio.Droid.Adapters;
+using UniversalImageLoader.Core;
+using Android.Support.V7.Widget;
+using Android.Text;
+using Android.Text.Method;
+using Android.Text.Util;
+using Android.Support.V4.App;
+using FenneVio.Droid.Core.Calendar;
+
+namespace FenneVio.Droid.Fragments
+{
+    public class AnnouncementDetailFragment : BaseFragment
+    {
+        View view;
+
+        string FileUrl;
+
+        public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
+        {
+            base.OnCreateView(inflater, container, savedInstanceState);
+
+            Activity.Title = Resources.GetString(Resource.String.Announcements);
+            MyActivity.FillTitle();
+
+            HasOptionsMenu = true; // Refresh MenuItems
+            view = inflater.Inflate(Resource.Layout.AnnouncementDetail, null);
+
+            Button btnDownload = view.FindViewById<Button>(Resource.Id.btnDownload);
+            btnDownload.Click += BtnDownload_Click;
+            ConfigFragment();
+            return view;
+        }
+
+        private void BtnDownload_Click(object sender, EventArgs e)
+        {
+            Intent intent = new Intent(Intent.ActionView, Android.Net.Uri.Parse(FileUrl));
+            StartActivity(intent);
+        }
+
+        private void ConfigFragment()
+        {
+            Bundle arg = Arguments;
+            if (arg == null)
+            {
+                ShowParent();
+                return;
+            }
+
+            string id = arg.GetString("Id", string.Empty);
+            if (string.IsNullOrEmpty(id))
+            {
+                ShowParent();
+                return;
+            }
+
+            ShowNews(id);
+        }
+
+        private void ShowNews(string Id)
+        {
+            var item = LocalNoticesDatabase.GetOne(Convert.ToInt32(Id));
+            if (item == null)
+            {
+                ShowParent();
+                return;
+            }
+
+            var txtTitle = view.FindViewById<TextView>(Resource.Id.txtTitle);
+            var txtDate = view.FindViewById<TextView>(Resource.Id.txtDate);
+
+            txtTitle.Text = item.Title;
+            txtDate.Text = PersianCalender.GetPersianDate(item.Date);
+            FileUrl = item.FileUrl;
+        }
+
+        private void ShowParent()
+        {
+            var fr = new AnnouncementsFragment();
+            ((FragmentActivity)MyActivity)
+                        .SupportFragmentManager
+                        .BeginTransaction()
+                        .Replace(Resource.Id.content_frame, fr)
+                        .Commit();
+        }
+    }
+}
