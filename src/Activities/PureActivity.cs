@@ -4,7 +4,6 @@ using Android.App;
 using Android.Content;
 using Android.Content.PM;
 using Android.Graphics;
-using Android.Locations;
 using Android.OS;
 using Android.Provider;
 using Android.Runtime;

@@ -8,7 +8,6 @@ using FenneVio.Droid.Core.Model;
 using System.Threading.Tasks;
 using FenneVio.Droid.Core;
 using System.Linq.Expressions;
-using FenneVio.Droid.Classes;
 using FenneVio.Droid.Helpers;
 
 namespace FenneVio.Droid.DataBase

@@ -2,8 +2,6 @@ using FenneVio.Droid.DAL;
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using FenneVio.Droid.Classes;
-
 namespace FenneVio.Droid.DataBase
 {
     /// <summary>

@@ -1,6 +1,5 @@
 using System;
 using FenneVio.Droid.DAL;
-using FenneVio.Droid.Classes;
 using System.Threading.Tasks;
 namespace FenneVio.Droid.DataBase
 {

@@ -2,10 +2,8 @@ using FenneVio.Droid.DAL;
 using System.Threading.Tasks;
 using Android.Runtime;
 using Newtonsoft.Json;
-using FenneVio.Droid.App;
 using System;
 using Java.Lang;
-using Java.Util;
 using System.Linq.Expressions;
 
 namespace FenneVio.Droid.DataBase

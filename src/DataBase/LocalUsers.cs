@@ -8,7 +8,7 @@ namespace FenneVio.Droid.DataBase
         /// <summary>
         /// The database assigns LocalId on insert; Id is a separate field stored as given.
         /// </summary>
-        [DAL.PrimaryKey, DAL.AutoIncrement]
+        [PrimaryKey, AutoIncrement]
         public int LocalId { get; set; }
         public int Id { get; set; }
         public string DisplayName { get; set; }

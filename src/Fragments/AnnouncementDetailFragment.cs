@@ -13,13 +13,9 @@ using FenneVio.Droid.DataBase;
 using Android.Graphics;
 using Android.Views.InputMethods;
 using FenneVio.Droid.Helpers;
-using ZALLENIX.Mobile.android.Adapters;
 using FenneVio.Droid.Adapters;
-using UniversalImageLoader.Core;
 using Android.Support.V7.Widget;
 using Android.Text;
-using Android.Text.Method;
-using Android.Text.Util;
 using Android.Support.V4.App;
 using FenneVio.Droid.Core.Calendar;
 

@@ -14,7 +14,6 @@ using Android.Text;
 using Android.Graphics;
 using Android.Views.InputMethods;
 using FenneVio.Droid.Helpers;
-using ZALLENIX.Mobile.android.Adapters;
 using FenneVio.Droid.Adapters;
 using Android.Support.V7.Widget;
 

@@ -4,7 +4,6 @@ using Android.Support.V4.App;
 using Android.Support.V4.View;
 using Android.Views;
 using Fragment = Android.Support.V4.App.Fragment;
-using AlertDialog = Android.App.AlertDialog;
 using FenneVio.Droid.Adapters;
 
 namespace FenneVio.Droid.Fragments

@@ -105,7 +105,7 @@ namespace FenneVio.Droid.Fragments
             else
             {
                 OSDataHandler.SetPreferencesData("Ticket", Ticket);
-                OSDataHandler.SetPreferencesData("Username", Surename);
+                OSDataHandler.SetPreferencesData("Username", Surename + Name);
                 OSDataHandler.SetPreferencesData("Password", Password);
                 MyActivity.Ticket = Ticket;
                 MyActivity.ListItemClicked(Position, null);

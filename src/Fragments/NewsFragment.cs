@@ -10,28 +10,17 @@ using Android.App;
 using Android.Content;
 using Android.Views;
 using Android.Widget;
-using Android.Support.V4.Content;
-
 using Android.Graphics;
 using Android.Provider;
-using Android.Telephony.Gsm;
-using Android.Content.Res;
-using Java.Util;
 using FenneVio.Droid.DataBase;
 using Newtonsoft.Json;
 using FenneVio.Droid.DAL;
 using FenneVio.Droid.Result;
-
-using FenneVio.Droid.Core.Adapter;
 using FenneVio.Droid.Adapters.AdapterItems;
 using FenneVio.Droid.Adapters.HomeRecyclerView;
 using Android.Support.V7.Widget;
-using FenneVio.Droid.Service;
-using FenneVio.Droid.Controls;
 using FenneVio.Droid.Core.Model;
 using FenneVio.Droid.Core.Calendar;
-using FenneVio.Droid.Services.WebService;
-using FenneVio.Web.Services.Api;
 using System.Threading;
 using FenneVio.Droid.Connection;
 using FenneVio.Droid.Helpers;

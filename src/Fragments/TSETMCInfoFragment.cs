@@ -6,20 +6,12 @@ using Android.App;
 using Android.Content;
 using Android.Views;
 using Android.Widget;
-
-using FenneVio.Droid.Service;
-
-using FenneVio.Droid.Core.Adapter;
 using System.Threading.Tasks;
-using Android.Support.V4.Content;
-
 using Newtonsoft.Json;
 using FenneVio.Droid.DAL;
 using FenneVio.Droid.DataBase;
 using FenneVio.Droid.Result;
 using FenneVio.Droid.Core.Model;
-using FenneVio.Droid.Core.Analysis;
-using FenneVio.Analis.Services.Api;
 using System.Threading;
 using FenneVio.Droid.Connection;
 using FenneVio.Droid.com.tsetmc.service;

@@ -1,7 +1,6 @@
 using System;
 using Newtonsoft.Json;
 using FenneVio.Droid.Core;
-using FenneVio.Droid.Models;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json.Converters;
 using FenneVio.Droid.DataBase;

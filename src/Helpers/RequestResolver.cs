@@ -4,6 +4,7 @@ using System;
 using System.Threading.Tasks;
 using FenneVio.Droid.Connection;
 using FenneVio.Droid.Result;
+using FenneVio.Droid.Activities;
 
 namespace FenneVio.Droid.Helpers
 {
@@ -91,6 +92,9 @@ namespace FenneVio.Droid.Helpers
         /// </summary>
         static void Login()
         {
+            var url = HomeActivity.LoginUrl(new CompanyDynamicSettings().CompanyWSUrl, OSDataHandler.GetPreferencesData("Username"), OSDataHandler.GetPreferencesData("Password"));
+            var result = RestRequestResolver<TSE_StockHolders_Login_Result>.ResolveUrl(url);
+            OSDataHandler.SetPreferencesData("Ticket", result.ResultStatusCode == ResultStatusCodes.OK.GetHashCode() ? result.Ticket : null);
         }
     }
 }

@@ -1,0 +1,9 @@
+using FenneVio.Droid.DataBase;
+
+namespace FenneVio.Droid.Result
+{
+    public class BankInfoResult
+    {
+        public LocalBankInfo BankInfoData { get; set; }
+    }
+}
