@@ -90,6 +90,9 @@ namespace FenneVio.Droid.Tests
             Assert.Equal("4321".CalculateMD5Hash(), OSDataHandler.GetPreferencesData("Password"));
             Assert.True(CompanyServer.Tickets.ContainsKey(OSDataHandler.GetPreferencesData("Ticket")));
             Assert.Equal(1, BaseModel.db.Table<LocalUser>().Count());
+            Dispose();
+            Server = null;
+            Assert.Contains("toast: ارتباط با سرور برقرار نشد.", Do("type txtOldPassword 4321", "tap btnChangePassword"));
         }
 
         [Fact]
