@@ -2,6 +2,7 @@ using FenneVio.Droid.DAL;
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
+
 namespace FenneVio.Droid.DataBase
 {
     /// <summary>

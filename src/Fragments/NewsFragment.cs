@@ -10,12 +10,14 @@ using Android.App;
 using Android.Content;
 using Android.Views;
 using Android.Widget;
+
 using Android.Graphics;
 using Android.Provider;
 using FenneVio.Droid.DataBase;
 using Newtonsoft.Json;
 using FenneVio.Droid.DAL;
 using FenneVio.Droid.Result;
+
 using FenneVio.Droid.Adapters.AdapterItems;
 using FenneVio.Droid.Adapters.HomeRecyclerView;
 using Android.Support.V7.Widget;

@@ -7,6 +7,7 @@ using Android.Views;
 using Android.Widget;
 using Android.Support.V4.View;
 using Android.Util;
+
 using FenneVio.Droid.Result;
 using FenneVio.Droid.DataBase;
 using FenneVio.Droid.Connection;

@@ -6,7 +6,10 @@ using Android.App;
 using Android.Content;
 using Android.Views;
 using Android.Widget;
+
+
 using System.Threading.Tasks;
+
 using Newtonsoft.Json;
 using FenneVio.Droid.DAL;
 using FenneVio.Droid.DataBase;

@@ -12,6 +12,7 @@ using Newtonsoft.Json;
 using FenneVio.Droid.DAL;
 using FenneVio.Droid.Result;
 using Android.Support.V7.Widget;
+
 using FenneVio.Droid.Adapters.AdapterItems;
 using FenneVio.Droid.Adapters.HomeRecyclerView;
 using FenneVio.Droid.Core.Model;
