@@ -1,4 +1,6 @@
 using Android.Device;
+using FenneVio.Droid.Activities;
+using FenneVio.Droid.Core.Model;
 using FenneVio.Droid.DataBase;
 using Xunit;
 
@@ -24,9 +26,11 @@ namespace FenneVio.Droid.Tests
         {
             StartServer();
             StartApp();
-            Do("pick lstMenu 12");
+            ((HomeActivity)DeviceLoop.Current).ListItemClicked((int)ActionItems.NewsDetail, null);
+            Do("wait 0");
 
-            Assert.NotNull(View<Android.Support.V7.Widget.RecyclerView>(Resource.Id.recyclerviewlist));
+            Assert.Equal("اخبار", Text(Resource.Id.lblTitle));
+            Assert.Contains("افتتاح خط تولید جدید", Do("screen"));
         }
 
         [Fact]
