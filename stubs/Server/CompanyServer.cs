@@ -62,14 +62,6 @@ public static class CompanyServer
         var holders = Data["Holders"].AsArray().Select(h => h.AsObject()).ToList();
 
         var app = builder.Build();
-        // The app may build addresses such as "//Portfolio/GetAll".
-        app.Use((ctx, next) =>
-        {
-            ctx.Request.Path = "/" + ctx.Request.Path.Value.TrimStart('/');
-            return next();
-        });
-        app.UseRouting();
-
         app.MapGet("/Setting/GetInfo", (HttpRequest r) =>
         {
             var setting = Data["Settings"].AsArray().FirstOrDefault(s => s["AppId"].ToString() == r.Query["AppId"]);
