@@ -17,6 +17,8 @@ namespace FenneVio.Droid.Tests
 {
     public class HelperTests : AppTest
     {
+        enum SharedValue { First = 1, Second = 1 }
+
         [Fact]
         public void CryptographyMapTurnsDigitsIntoLettersAndBack()
         {
@@ -27,6 +29,8 @@ namespace FenneVio.Droid.Tests
                 Assert.Equal(digit.ToString(), CryptographyMap.GetDigit(CryptographyMap.GetSymbol((int)digit)));
             }
             Assert.Equal("a", CryptographyMap.GetDigit('a'));
+            Assert.Equal("!", CryptographyMap.GetDigit('!'));
+            Assert.Contains(CryptographyMap.GetSymbol(4), "TkZpZTkp");
         }
 
         [Fact]
@@ -35,6 +39,7 @@ namespace FenneVio.Droid.Tests
             var tabs = typeof(SendStepsEnum.MainTabs).GetEnumAsListItem();
             Assert.Equal("Setting", tabs[4]);
             Assert.Empty(typeof(string).GetEnumAsListItem());
+            Assert.Throws<ArgumentException>(() => typeof(SharedValue).GetEnumAsListItem());
             Assert.Equal(2, "Report".ConvertStringToEnumValue<SendStepsEnum.MainTabs>());
             Assert.Null("3".ConvertStringToEnumValue<SendStepsEnum.MainTabs>());
             Assert.Null("report".ConvertStringToEnumValue<SendStepsEnum.MainTabs>());

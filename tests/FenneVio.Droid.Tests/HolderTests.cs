@@ -102,6 +102,7 @@ namespace FenneVio.Droid.Tests
             var screen = Do("screen");
 
             Assert.Equal(2, screen.Split("شماره مدرک").Length - 1);
+            Assert.Contains("[7] - LinearLayout bg=#D3D3D3", screen);
             Assert.Contains("01/04/15", screen);
             Assert.Contains("10400", screen);
             Assert.Equal("13,900", Text(Resource.Id.txtSumBed));

@@ -73,14 +73,30 @@ namespace FenneVio.Droid.Tests
         }
 
         [Fact]
-        public void StaticPagesShowTheirTitleAndText()
+        public void AboutUsShowsTheAppNameAndVersion()
         {
             StartServer();
             StartApp();
 
             Assert.Contains("سهامیار نمونه نسخه 1.0", Do("pick lstMenu 9", "screen"));
+        }
+
+        [Fact]
+        public void PublishCardPageShowsItsTitleAndText()
+        {
+            StartServer();
+            StartApp();
+
             Assert.Contains("برگه سهام", Do("pick lstMenu 10", "screen"));
             Assert.Equal("صدور برگه سهام", Text(Resource.Id.lblTitle));
+        }
+
+        [Fact]
+        public void PriorityFormPageShowsItsTitleAndText()
+        {
+            StartServer();
+            StartApp();
+
             Assert.Contains("حق تقدم", Do("pick lstMenu 11", "screen"));
             Assert.Equal("فرم حق تقدم", Text(Resource.Id.lblTitle));
         }
