@@ -42,7 +42,7 @@ namespace Android.Device
 
         public static Activity Current => stack.LastOrDefault();
 
-        public static void Reset()
+        static void Reset()
         {
             lock (queue)
             {

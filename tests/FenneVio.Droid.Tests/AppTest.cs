@@ -33,7 +33,6 @@ namespace FenneVio.Droid.Tests
 
         protected void StartApp()
         {
-            DeviceLoop.Reset();
             DeviceLoop.Start(typeof(Resource).Assembly);
         }
 
