@@ -45,6 +45,11 @@ namespace FenneVio.Droid.Fragments
 
         private void BtnDownload_Click(object sender, EventArgs e)
         {
+            // An announcement without a file has nothing to open.
+            if (string.IsNullOrEmpty(FileUrl))
+            {
+                return;
+            }
             Intent intent = new Intent(Intent.ActionView, Android.Net.Uri.Parse(FileUrl));
             StartActivity(intent);
         }

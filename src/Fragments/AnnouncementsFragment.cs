@@ -25,6 +25,7 @@ namespace FenneVio.Droid.Fragments
     public class AnnouncementsFragment : BaseFragment
     {
         bool DataLoaded = false;
+        bool DataLoading = false;
 
         View view;
 
@@ -50,6 +51,8 @@ namespace FenneVio.Droid.Fragments
 
             HasOptionsMenu = true; // Refresh MenuItems
             view = inflater.Inflate(Resource.Layout.Announcements, null);
+            // A new view, also one that a retained fragment makes again, holds no list yet.
+            DataLoaded = false;
             ConfigFragment(visible);
             return view;
         }
@@ -70,11 +73,25 @@ namespace FenneVio.Droid.Fragments
             AdapterItems = new List<HomeAdapterItem>();
 
             LoadDataFromLocal();
+            // A refresh already on its way fills this list too.
+            if (DataLoading)
+            {
+                return;
+            }
+            DataLoading = true;
             ThreadPool.QueueUserWorkItem(async o =>
             {
                 ShowLoading();
-                await LoadDataFromServer();
+                try
+                {
+                    await LoadDataFromServer();
+                }
+                catch (Exception)
+                {
+                    // A failed refresh keeps the cached list, as a refused one does.
+                }
                 HideLoading();
+                DataLoading = false;
             });
         }
 
@@ -100,7 +117,7 @@ namespace FenneVio.Droid.Fragments
 
             if (FromServer)
             {
-                Activity.RunOnUiThread(() =>
+                MyActivity.RunOnUiThread(() =>
                 {
                     mAdapter.NotifyDataSetChanged();
                     DataLoaded = true;
@@ -133,7 +150,8 @@ namespace FenneVio.Droid.Fragments
                         })
                         .ToList());
 
-                LoadDataFromLocal(true);
+                // The list that the adapter shows is refilled on the UI thread only.
+                MyActivity.RunOnUiThread(() => LoadDataFromLocal(true));
             }
         }
 

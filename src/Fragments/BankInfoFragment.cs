@@ -39,7 +39,14 @@ namespace FenneVio.Droid.Fragments
             ThreadPool.QueueUserWorkItem(async o =>
             {
                 ShowLoading();
-                await LoadDataFromServer(view);
+                try
+                {
+                    await LoadDataFromServer(view);
+                }
+                catch (Exception)
+                {
+                    // A failed refresh keeps the cached account, as a refused one does.
+                }
                 HideLoading();
             });
         }
@@ -90,7 +97,7 @@ namespace FenneVio.Droid.Fragments
                 SHAcountNumber = item.SHAcountNumber;
             }
 
-            this.Activity.RunOnUiThread(() =>
+            MyActivity.RunOnUiThread(() =>
             {
                 var txtHesaban = view.FindViewById<TextView>(Resource.Id.txtHesaban);
                 var txtShomareHesab = view.FindViewById<TextView>(Resource.Id.txtShomareHesab);

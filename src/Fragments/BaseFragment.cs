@@ -26,6 +26,14 @@ namespace FenneVio.Droid.Fragments
         public override void OnCreate(Bundle savedInstanceState)
         {
             base.OnCreate(savedInstanceState);
+        }
+        /// <summary>
+        /// Runs on every attach, also when a retained fragment joins the activity made after a
+        /// rotation, so MyActivity and the dialog belong to the current activity.
+        /// </summary>
+        public override void OnAttach(Context context)
+        {
+            base.OnAttach(context);
             MyActivity = (HomeActivity)Activity;
             DynamicSettings = MyActivity.DynamicSettings;
             MySettings = MyActivity.MySettings;
@@ -42,7 +50,7 @@ namespace FenneVio.Droid.Fragments
         }
         protected void HideLoading()
         {
-            Activity.RunOnUiThread(() =>
+            MyActivity.RunOnUiThread(() =>
             {
                 progress.Dismiss();
             });

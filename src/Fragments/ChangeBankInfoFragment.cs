@@ -71,15 +71,22 @@ namespace FenneVio.Droid.Fragments
             LoadDataFromLocal3(view);
 
             // The server refresh runs on a pool thread; the three loads run strictly one after
-            // another, and HideLoading runs only if none of them throws.
+            // another, a load that throws skips the ones after it, and HideLoading runs either way.
             ThreadPool.QueueUserWorkItem(async o =>
             {
                 ShowLoading();
-                await LoadDataFromServer1(view);
-                await LoadDataFromServer2(view);
-                // Bank types load last, so the spinner adapter is replaced at the end of the
-                // refresh.
-                await LoadDataFromServer3(view);
+                try
+                {
+                    await LoadDataFromServer1(view);
+                    await LoadDataFromServer2(view);
+                    // Bank types load last, so the spinner adapter is replaced at the end of the
+                    // refresh.
+                    await LoadDataFromServer3(view);
+                }
+                catch (Exception)
+                {
+                    // A failed refresh keeps the cached values, as a refused one does.
+                }
                 HideLoading();
             });
         }
@@ -123,15 +130,13 @@ namespace FenneVio.Droid.Fragments
                 this.txtResult.SetTextColor(Color.DarkRed);
                 return;
             }
-            // The status line is cleared before BankName is read from it on the next lines, so
-            // BankName is always sent empty.
             this.txtResult.Text = string.Empty;
 
             string url = MyActivity.GetFullApiUrl("BankInfo/SaveChangeInfo");
 
             var data = new ChangeBankInfo();
             data.BankId = this.SpinnerId;
-            data.BankName = this.txtResult.Text;
+            data.BankName = LocalBankTypesDatabase.GetOneByServerId(this.SpinnerId)?.Title;
             data.AccountNumber = this.txtSHAcountNumber.Text;
             data.Mobile = this.txtSHMobileNumber.Text;
 

@@ -38,9 +38,14 @@ namespace FenneVio.Droid.Fragments
     {
         /// <summary>
         /// Set only after a server refresh has been applied on the UI thread, so a later
-        /// ConfigFragment call with the fragment visible loads again until that happens.
+        /// ConfigFragment call with the fragment visible loads again until that happens. A new
+        /// view clears it.
         /// </summary>
         private bool DataLoaded = false;
+        /// <summary>
+        /// Set while a server refresh is on its way, so a second call does not start another.
+        /// </summary>
+        private bool DataLoading = false;
 
         Android.Views.View view;
 
@@ -69,6 +74,7 @@ namespace FenneVio.Droid.Fragments
             ((MainActivity)MyActivity).FillTitle();
             HasOptionsMenu = true;
             view = inflater.Inflate(Resource.Layout.NewsLayout, null);
+            DataLoaded = false;
             ConfigFragment(UserField);
             return view;
         }
@@ -95,14 +101,27 @@ namespace FenneVio.Droid.Fragments
             // The adapter is created here from cached rows, so the background refresh below must
             // run after this call; it only notifies an existing adapter.
             LoadDataFromLocal(false);
+            if (DataLoading)
+            {
+                return;
+            }
+            DataLoading = true;
 
-            // Runs off the UI thread; LoadDataFromLocal(true) marshals the adapter notification
-            // back to the UI thread.
+            // Runs off the UI thread; LoadDataFromServer posts LoadDataFromLocal(true) back to the
+            // UI thread.
             ThreadPool.QueueUserWorkItem(async o =>
             {
                 ShowLoading();
-                await LoadDataFromServer();
+                try
+                {
+                    await LoadDataFromServer();
+                }
+                catch (Exception)
+                {
+                    // A failed refresh keeps the cached list, as a refused one does.
+                }
                 HideLoading();
+                DataLoading = false;
             });
         }
 
@@ -161,7 +180,7 @@ namespace FenneVio.Droid.Fragments
                         Date = S.Date
                     }).ToList());
                 }
-                LoadDataFromLocal(true);
+                ((MainActivity)MyActivity).RunOnUiThread(() => LoadDataFromLocal(true));
             }
         }
 

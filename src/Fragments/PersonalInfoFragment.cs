@@ -53,7 +53,15 @@ namespace FenneVio.Droid.Fragments
             ThreadPool.QueueUserWorkItem(async o =>
             {
                 ShowLoading();
-                await LoadDataFromServer(view);
+                try
+                {
+                    await LoadDataFromServer(view);
+                }
+                catch (Exception)
+                {
+                    // A failed refresh, such as one with no stored user, keeps the cached
+                    // details, as a refused one does.
+                }
                 HideLoading();
             });
 

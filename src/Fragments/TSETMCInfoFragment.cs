@@ -34,9 +34,13 @@ namespace FenneVio.Droid.Fragments
     {
         /// <summary>
         /// Set on the UI thread once cached figures are shown, so the first successful display
-        /// stops later reloads.
+        /// stops later reloads. A new view clears it.
         /// </summary>
         private bool DataLoaded = false;
+        /// <summary>
+        /// Set while a server refresh is on its way, so a second call does not start another.
+        /// </summary>
+        private bool DataLoading = false;
 
         Android.Views.View view;
 
@@ -55,6 +59,7 @@ namespace FenneVio.Droid.Fragments
             ((MainActivity)MyActivity).FillTitle();
             HasOptionsMenu = true;
             view = inflater.Inflate(Resource.Layout.TSETMCInfoLayout, null);
+            DataLoaded = false;
             ConfigFragment(UserField);
             return view;
         }
@@ -67,12 +72,25 @@ namespace FenneVio.Droid.Fragments
             }
 
             LoadDataFromLocal(view);
+            if (DataLoading)
+            {
+                return;
+            }
+            DataLoading = true;
 
             ThreadPool.QueueUserWorkItem(async o =>
             {
                 ShowLoading();
-                await LoadDataFromServer(view);
+                try
+                {
+                    await LoadDataFromServer(view);
+                }
+                catch (Exception)
+                {
+                    // A failed refresh keeps the cached figures, as a missing answer does.
+                }
                 HideLoading();
+                DataLoading = false;
             });
         }
 
@@ -133,13 +151,13 @@ namespace FenneVio.Droid.Fragments
             }
 
             var market_depth = ws.BestLimitOneIns(Username, DynamicSettings.TSETMCPassword, DynamicSettings.InsCode);
-            if (market_depth.Tables.Count > 0)
+            if (market_depth != null && market_depth.Tables.Count > 0)
             {
                 var best_limit_dt = market_depth.Tables[0];
             }
 
             var index_price = ws.IndexB1LastDayOneInst(DynamicSettings.TSETMCUsername, DynamicSettings.TSETMCPassword, MySettings.IdxCode, 1);
-            if (index_price.Tables.Count > 0)
+            if (index_price != null && index_price.Tables.Count > 0)
             {
                 var index_b1_dt = index_price.Tables[0];
             }

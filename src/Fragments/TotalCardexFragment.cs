@@ -82,7 +82,14 @@ namespace FenneVio.Droid.Fragments
             ThreadPool.QueueUserWorkItem(async o =>
             {
                 ShowLoading();
-                await LoadDataFromServer();
+                try
+                {
+                    await LoadDataFromServer();
+                }
+                catch (Exception)
+                {
+                    // A failed refresh keeps the cached ledger, as a refused one does.
+                }
                 HideLoading();
             });
         }
@@ -219,7 +226,8 @@ namespace FenneVio.Droid.Fragments
                     Income = S.Income,
                     Outgo = S.Outgo
                 }).ToList());
-                LoadDataFromLocal(true);
+                // The list that the adapter shows is refilled on the UI thread only.
+                ((MainActivity)MyActivity).RunOnUiThread(() => LoadDataFromLocal(true));
             }
         }
     }

@@ -158,7 +158,7 @@ namespace Android.Net
 
         Uri(string text) => this.text = text;
 
-        public static Uri Parse(string uriString) => new Uri(uriString);
+        public static Uri Parse(string uriString) => new Uri(uriString ?? throw new ArgumentNullException(nameof(uriString)));
 
         public override string ToString() => text;
     }

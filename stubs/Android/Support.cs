@@ -36,6 +36,10 @@ namespace Android.Support.V4.App
 
         public FragmentManager ChildFragmentManager => childFragmentManager ??= new FragmentManager(Activity);
 
+        public virtual void OnAttach(Context context)
+        {
+        }
+
         public virtual void OnCreate(Bundle savedInstanceState)
         {
         }
@@ -62,6 +66,7 @@ namespace Android.Support.V4.App
             fragment.Tag = tag;
             fragment.ContainerId = container.Id;
             fragments.Add(fragment);
+            fragment.OnAttach(host);
             fragment.OnCreate(null);
             return fragment.OnCreateView(LayoutInflater.From(host), container, null);
         }

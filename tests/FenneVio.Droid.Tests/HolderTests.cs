@@ -41,6 +41,10 @@ namespace FenneVio.Droid.Tests
             Assert.Equal("1002", Text(Resource.Id.txtStockCode));
             Assert.Equal("زن", Text(Resource.Id.txtSHGender));
             Assert.Equal("حقیقی", Text(Resource.Id.txtSHType));
+
+            BaseModel.db.DeleteAll<LocalUser>();
+            Do("pick lstMenu 4");
+            Assert.Equal("1002", Text(Resource.Id.txtStockCode));
         }
 
         [Fact]

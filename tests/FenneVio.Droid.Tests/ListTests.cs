@@ -43,6 +43,13 @@ namespace FenneVio.Droid.Tests
             Assert.Equal("آگهی دعوت به مجمع عمومی عادی سالیانه", Text(Resource.Id.txtTitle));
             Assert.Equal("1405/09/10", Text(Resource.Id.txtDate));
             Assert.Contains("intent: android.intent.action.VIEW http://127.0.0.1:5080/files/notice-3.pdf", Do("tap btnDownload"));
+
+            Do("pick lstMenu 3");
+            var notice = LocalNoticesDatabase.GetAll()[1];
+            notice.FileUrl = null;
+            LocalNoticesDatabase.Update(notice);
+            Do("pick parallaxRecycleView 1");
+            Assert.Equal("", Do("tap btnDownload"));
         }
     }
 }
