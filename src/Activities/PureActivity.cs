@@ -59,6 +59,8 @@ namespace FenneVio.Droid.Activities
 
         public String AppVersion => PackageManager.GetPackageInfo(PackageName, 0).VersionName;
 
+        static bool HandlersAttached;
+
 
 
 
@@ -66,18 +68,22 @@ namespace FenneVio.Droid.Activities
         {
             base.OnCreate(savedInstanceState);
 
-            // Both handlers are attached on every OnCreate, so each new activity instance adds
-            // another pair of subscribers.
-            AppDomain.CurrentDomain.UnhandledException += (s, e) =>
+            // Both handlers are attached once a process, by the first activity, so a new activity
+            // instance adds no further subscribers.
+            if (!HandlersAttached)
             {
-            };
+                HandlersAttached = true;
+                AppDomain.CurrentDomain.UnhandledException += (s, e) =>
+                {
+                };
 
-            // Marking the exception handled stops the Android runtime from ending the process for
-            // exceptions raised through it.
-            AndroidEnvironment.UnhandledExceptionRaiser += (s, e) =>
-            {
-                e.Handled = true;
-            };
+                // Marking the exception handled stops the Android runtime from ending the process
+                // for exceptions raised through it.
+                AndroidEnvironment.UnhandledExceptionRaiser += (s, e) =>
+                {
+                    e.Handled = true;
+                };
+            }
 
 
 
@@ -211,10 +217,10 @@ namespace FenneVio.Droid.Activities
                typeof(SplashActivity));
 
             shortcutIntent.SetAction(Intent.ActionMain);
-            // Passing false for "duplicate" asks the launcher not to add a second copy of the same
-            // shortcut.
-            shortcutIntent.PutExtra("duplicate", false);
             Intent addIntent = new Intent();
+            // Passing false for "duplicate" on the broadcast asks the launcher not to add a second
+            // copy of the same shortcut.
+            addIntent.PutExtra("duplicate", false);
             addIntent.PutExtra(Intent.ExtraShortcutIntent,
                 shortcutIntent);
             addIntent.PutExtra(Intent.ExtraShortcutName, "سهامیار نمونه");

@@ -12,10 +12,6 @@ namespace FenneVio.Droid.Activities
             base.OnCreate(savedInstanceState);
         }
 
-        /// <summary>
-        /// The layout is given as a raw resource id, so it must match the generated resource id for
-        /// this layout.
-        /// </summary>
-        protected override int LayoutResource => 2130903112;
+        protected override int LayoutResource => Resource.Layout.Update;
     }
 }

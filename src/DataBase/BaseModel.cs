@@ -13,10 +13,14 @@ using FenneVio.Droid.Helpers;
 namespace FenneVio.Droid.DataBase
 {
     /// <summary>
-    /// Every access to conn or db opens a new connection to the same database file.
+    /// conn hands out sqlite-net's shared connection to the database file; db keeps one open
+    /// connection to it for each thread.
     /// </summary>
     public class BaseModel
     {
+        [ThreadStatic]
+        static SQLiteConnection connection;
+
         public static SQLiteAsyncConnection conn
         {
             get
@@ -33,7 +37,12 @@ namespace FenneVio.Droid.DataBase
             get
             {
                 var dbFile = GetDBFilePath();
-                return new SQLiteConnection(dbFile, storeDateTimeAsTicks: true);
+                if (connection?.DatabasePath != dbFile)
+                {
+                    connection?.Dispose();
+                    connection = new SQLiteConnection(dbFile, storeDateTimeAsTicks: true);
+                }
+                return connection;
             }
         }
 

@@ -27,7 +27,7 @@ namespace FenneVio.Droid.Helpers
             get
             {
                 var dbFilePath = Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.MyDocuments), GlobalAppInfo.DbFileName);
-                return string.Format(@"Data Source=""{0}"":memory:;Version=""3""", dbFilePath);
+                return string.Format(@"Data Source=""{0}"";Version=""3""", dbFilePath);
             }
         }
         public static string StorageDirectory => Android.OS.Environment.ExternalStorageDirectory.AbsolutePath;

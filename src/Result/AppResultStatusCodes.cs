@@ -17,6 +17,6 @@ namespace FenneVio.Droid.Result
         /// <summary>
         /// رفع خطا آدرس
         /// </summary>
-        ResolveURLException =3
+        ResolveURLException =-3
     }
 }

@@ -47,6 +47,12 @@ namespace FenneVio.Droid.Tests
             LocalLockDatabase.Add(new LocalLock { Password = "" });
             await LocalLockDatabase.AddAsync(new LocalLock { Password = "1" });
             Assert.Equal("1", LocalLockDatabase.GetOne(0).Password);
+            var lockRow = LocalLockDatabase.GetOne(0);
+            lockRow.Password = "2";
+            await LocalLockDatabase.UpdateAsync(lockRow);
+            Assert.Equal("2", LocalLockDatabase.GetOne(0).Password);
+            LocalLockDatabase.Delete(lockRow);
+            Assert.Null(LocalLockDatabase.GetOne(0));
         }
 
         [Fact]
