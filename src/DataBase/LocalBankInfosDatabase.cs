@@ -28,33 +28,33 @@ namespace FenneVio.Droid.DataBase
         /// The row is found by LocalId, so an object never inserted carries 0 there and matches no
         /// row.
         /// </summary>
-        public async static Task<LocalBankInfo> UpdateAsync(LocalBankInfo notice)
+        public async static Task<LocalBankInfo> UpdateAsync(LocalBankInfo bankInfo)
         {
-            await conn.UpdateAsync(notice);
-            return notice;
+            await conn.UpdateAsync(bankInfo);
+            return bankInfo;
         }
-        public static LocalBankInfo Update(LocalBankInfo notice)
+        public static LocalBankInfo Update(LocalBankInfo bankInfo)
         {
-            db.Update(notice);
-            return notice;
+            db.Update(bankInfo);
+            return bankInfo;
         }
-        public async static Task<LocalBankInfo> AddAsync(LocalBankInfo notice)
+        public async static Task<LocalBankInfo> AddAsync(LocalBankInfo bankInfo)
         {
-            await conn.InsertAsync(notice);
-            return notice;
+            await conn.InsertAsync(bankInfo);
+            return bankInfo;
         }
-        public static LocalBankInfo Add(LocalBankInfo notice)
+        public static LocalBankInfo Add(LocalBankInfo bankInfo)
         {
-            db.Insert(notice);
-            return notice;
+            db.Insert(bankInfo);
+            return bankInfo;
         }
-        public async static Task DeleteAsync(LocalBankInfo notice)
+        public async static Task DeleteAsync(LocalBankInfo bankInfo)
         {
-            await conn.DeleteAsync(notice);
+            await conn.DeleteAsync(bankInfo);
         }
-        public static void Delete(LocalBankInfo notice)
+        public static void Delete(LocalBankInfo bankInfo)
         {
-            db.Delete(notice);
+            db.Delete(bankInfo);
         }
         public static async Task<List<LocalBankInfo>> GetAllAsync()
         {

@@ -37,42 +37,42 @@ namespace FenneVio.Droid.DataBase
         /// <summary>
         /// Returns the same object passed in, so callers can chain on it.
         /// </summary>
-        public static async Task<LocalBankType> UpdateAsync(LocalBankType notice)
+        public static async Task<LocalBankType> UpdateAsync(LocalBankType bankType)
         {
-            await conn.UpdateAsync(notice);
-            return notice;
+            await conn.UpdateAsync(bankType);
+            return bankType;
         }
 
-        public static LocalBankType Update(LocalBankType notice)
+        public static LocalBankType Update(LocalBankType bankType)
         {
-            db.Update(notice);
-            return notice;
+            db.Update(bankType);
+            return bankType;
         }
 
         /// <summary>
         /// Returns the passed object; an auto-assigned LocalId, if the type has one, is read after
         /// this call.
         /// </summary>
-        public static async Task<LocalBankType> AddAsync(LocalBankType notice)
+        public static async Task<LocalBankType> AddAsync(LocalBankType bankType)
         {
-            await conn.InsertAsync(notice);
-            return notice;
+            await conn.InsertAsync(bankType);
+            return bankType;
         }
 
-        public static LocalBankType Add(LocalBankType notice)
+        public static LocalBankType Add(LocalBankType bankType)
         {
-            db.Insert(notice);
-            return notice;
+            db.Insert(bankType);
+            return bankType;
         }
 
-        public static async Task DeleteAsync(LocalBankType notice)
+        public static async Task DeleteAsync(LocalBankType bankType)
         {
-            await conn.DeleteAsync(notice);
+            await conn.DeleteAsync(bankType);
         }
 
-        public static void Delete(LocalBankType notice)
+        public static void Delete(LocalBankType bankType)
         {
-            db.Delete(notice);
+            db.Delete(bankType);
         }
 
         public static async Task<List<LocalBankType>> GetAllAsync()

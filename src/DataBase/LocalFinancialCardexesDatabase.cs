@@ -25,41 +25,41 @@ namespace FenneVio.Droid.DataBase
             return db.Find<LocalFinancialCardex>(C => C.LocalId > 0);
         }
 
-        public static async Task<LocalFinancialCardex> UpdateAsync(LocalFinancialCardex notice)
+        public static async Task<LocalFinancialCardex> UpdateAsync(LocalFinancialCardex financialCardex)
         {
-            await conn.UpdateAsync(notice);
-            return notice;
+            await conn.UpdateAsync(financialCardex);
+            return financialCardex;
         }
 
-        public static LocalFinancialCardex Update(LocalFinancialCardex notice)
+        public static LocalFinancialCardex Update(LocalFinancialCardex financialCardex)
         {
-            db.Update(notice);
-            return notice;
+            db.Update(financialCardex);
+            return financialCardex;
         }
 
         /// <summary>
         /// Returns the passed object, whose LocalId is filled in once the insert completes.
         /// </summary>
-        public static async Task<LocalFinancialCardex> AddAsync(LocalFinancialCardex notice)
+        public static async Task<LocalFinancialCardex> AddAsync(LocalFinancialCardex financialCardex)
         {
-            await conn.InsertAsync(notice);
-            return notice;
+            await conn.InsertAsync(financialCardex);
+            return financialCardex;
         }
 
-        public static LocalFinancialCardex Add(LocalFinancialCardex notice)
+        public static LocalFinancialCardex Add(LocalFinancialCardex financialCardex)
         {
-            db.Insert(notice);
-            return notice;
+            db.Insert(financialCardex);
+            return financialCardex;
         }
 
-        public static async Task DeleteAsync(LocalFinancialCardex notice)
+        public static async Task DeleteAsync(LocalFinancialCardex financialCardex)
         {
-            await conn.DeleteAsync(notice);
+            await conn.DeleteAsync(financialCardex);
         }
 
-        public static void Delete(LocalFinancialCardex notice)
+        public static void Delete(LocalFinancialCardex financialCardex)
         {
-            db.Delete(notice);
+            db.Delete(financialCardex);
         }
 
         /// <summary>

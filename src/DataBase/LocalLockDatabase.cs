@@ -35,52 +35,52 @@ namespace FenneVio.Droid.DataBase
         /// The row is matched by its LocalLock primary key, so the object passed in must come from
         /// a read or an earlier Add.
         /// </summary>
-        public static async Task<LocalLock> UpdateAsync(LocalLock notice)
+        public static async Task<LocalLock> UpdateAsync(LocalLock localLock)
         {
 
-            await conn.UpdateAsync(notice);
+            await conn.UpdateAsync(localLock);
 
-            return notice;
+            return localLock;
         }
 
-        public static LocalLock Update(LocalLock notice)
+        public static LocalLock Update(LocalLock localLock)
         {
 
-            db.Update(notice);
+            db.Update(localLock);
 
-            return notice;
+            return localLock;
         }
 
         /// <summary>
         /// The insert writes the new auto-increment key back into this object, so the returned
         /// instance carries its stored id.
         /// </summary>
-        public static async Task<LocalLock> AddAsync(LocalLock notice)
+        public static async Task<LocalLock> AddAsync(LocalLock localLock)
         {
 
-            await conn.InsertAsync(notice);
+            await conn.InsertAsync(localLock);
 
-            return notice;
+            return localLock;
         }
 
-        public static LocalLock Add(LocalLock notice)
+        public static LocalLock Add(LocalLock localLock)
         {
 
-            db.Insert(notice);
+            db.Insert(localLock);
 
-            return notice;
+            return localLock;
         }
 
-        public static async Task DeleteAsync(LocalLock notice)
+        public static async Task DeleteAsync(LocalLock localLock)
         {
 
-            await conn.DeleteAsync(notice);
+            await conn.DeleteAsync(localLock);
         }
 
-        public static void Delete(LocalLock notice)
+        public static void Delete(LocalLock localLock)
         {
 
-            db.Delete(notice);
+            db.Delete(localLock);
         }
 
         public static async Task TruncateAsync()

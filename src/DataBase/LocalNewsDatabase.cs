@@ -39,36 +39,36 @@ namespace FenneVio.Droid.DataBase
         /// <summary>
         /// Returns the same instance it was given; exceptions from the update are not caught here.
         /// </summary>
-        public static async Task<LocalNews> UpdateAsync(LocalNews notice)
+        public static async Task<LocalNews> UpdateAsync(LocalNews news)
         {
-            await conn.UpdateAsync(notice);
-            return notice;
+            await conn.UpdateAsync(news);
+            return news;
         }
-        public static LocalNews Update(LocalNews notice)
+        public static LocalNews Update(LocalNews news)
         {
-            db.Update(notice);
-            return notice;
+            db.Update(news);
+            return news;
         }
         /// <summary>
         /// The instance is returned after insert so callers can read the key the insert assigned.
         /// </summary>
-        public static async Task<LocalNews> AddAsync(LocalNews notice)
+        public static async Task<LocalNews> AddAsync(LocalNews news)
         {
-            await conn.InsertAsync(notice);
-            return notice;
+            await conn.InsertAsync(news);
+            return news;
         }
-        public static LocalNews Add(LocalNews notice)
+        public static LocalNews Add(LocalNews news)
         {
-            db.Insert(notice);
-            return notice;
+            db.Insert(news);
+            return news;
         }
-        public static async Task DeleteAsync(LocalNews notice)
+        public static async Task DeleteAsync(LocalNews news)
         {
-            await conn.DeleteAsync(notice);
+            await conn.DeleteAsync(news);
         }
-        public static void Delete(LocalNews notice)
+        public static void Delete(LocalNews news)
         {
-            db.Delete(notice);
+            db.Delete(news);
         }
 
         public static async Task<List<LocalNews>> GetAllAsync()

@@ -29,37 +29,37 @@ namespace FenneVio.Droid.DataBase
         /// Update matches the row by its primary key, so the object must carry the LocalId it got
         /// from Add; the same object is handed back.
         /// </summary>
-        public async static Task<LocalPersonalInfo> UpdateAsync(LocalPersonalInfo notice)
+        public async static Task<LocalPersonalInfo> UpdateAsync(LocalPersonalInfo personalInfo)
         {
-            await conn.UpdateAsync(notice);
-            return notice;
+            await conn.UpdateAsync(personalInfo);
+            return personalInfo;
         }
-        public static LocalPersonalInfo Update(LocalPersonalInfo notice)
+        public static LocalPersonalInfo Update(LocalPersonalInfo personalInfo)
         {
-            db.Update(notice);
-            return notice;
+            db.Update(personalInfo);
+            return personalInfo;
         }
         /// <summary>
         /// After the insert, the AutoIncrement LocalId is written into the object passed in, so the
         /// return value and argument are the same filled record.
         /// </summary>
-        public async static Task<LocalPersonalInfo> AddAsync(LocalPersonalInfo notice)
+        public async static Task<LocalPersonalInfo> AddAsync(LocalPersonalInfo personalInfo)
         {
-            await conn.InsertAsync(notice);
-            return notice;
+            await conn.InsertAsync(personalInfo);
+            return personalInfo;
         }
-        public static LocalPersonalInfo Add(LocalPersonalInfo notice)
+        public static LocalPersonalInfo Add(LocalPersonalInfo personalInfo)
         {
-            db.Insert(notice);
-            return notice;
+            db.Insert(personalInfo);
+            return personalInfo;
         }
-        public async static Task DeleteAsync(LocalPersonalInfo notice)
+        public async static Task DeleteAsync(LocalPersonalInfo personalInfo)
         {
-            await conn.DeleteAsync(notice);
+            await conn.DeleteAsync(personalInfo);
         }
-        public static void Delete(LocalPersonalInfo notice)
+        public static void Delete(LocalPersonalInfo personalInfo)
         {
-            db.Delete(notice);
+            db.Delete(personalInfo);
         }
         public static async Task<List<LocalPersonalInfo>> GetAllAsync()
         {

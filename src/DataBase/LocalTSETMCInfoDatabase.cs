@@ -24,35 +24,35 @@ namespace FenneVio.Droid.DataBase
         }
 
 
-        public async static Task<LocalTSETMCInfo> UpdateAsync(LocalTSETMCInfo notice)
+        public async static Task<LocalTSETMCInfo> UpdateAsync(LocalTSETMCInfo tsetmcInfo)
         {
-            await conn.UpdateAsync(notice);
-            return notice;
+            await conn.UpdateAsync(tsetmcInfo);
+            return tsetmcInfo;
         }
-        public static LocalTSETMCInfo Update(LocalTSETMCInfo notice)
+        public static LocalTSETMCInfo Update(LocalTSETMCInfo tsetmcInfo)
         {
-            db.Update(notice);
-            return notice;
-        }
-
-        public async static Task<LocalTSETMCInfo> AddAsync(LocalTSETMCInfo notice)
-        {
-            await conn.InsertAsync(notice);
-            return notice;
-        }
-        public static LocalTSETMCInfo Add(LocalTSETMCInfo notice)
-        {
-            db.Insert(notice);
-            return notice;
+            db.Update(tsetmcInfo);
+            return tsetmcInfo;
         }
 
-        public async static Task DeleteAsync(LocalTSETMCInfo notice)
+        public async static Task<LocalTSETMCInfo> AddAsync(LocalTSETMCInfo tsetmcInfo)
         {
-            await conn.DeleteAsync(notice);
+            await conn.InsertAsync(tsetmcInfo);
+            return tsetmcInfo;
         }
-        public static void Delete(LocalTSETMCInfo notice)
+        public static LocalTSETMCInfo Add(LocalTSETMCInfo tsetmcInfo)
         {
-            db.Delete(notice);
+            db.Insert(tsetmcInfo);
+            return tsetmcInfo;
+        }
+
+        public async static Task DeleteAsync(LocalTSETMCInfo tsetmcInfo)
+        {
+            await conn.DeleteAsync(tsetmcInfo);
+        }
+        public static void Delete(LocalTSETMCInfo tsetmcInfo)
+        {
+            db.Delete(tsetmcInfo);
         }
 
         /// <summary>

@@ -37,36 +37,36 @@ namespace FenneVio.Droid.DataBase
         /// <summary>
         /// The updated row is chosen by its LocalId; the same instance is returned.
         /// </summary>
-        public static async Task<LocalTemplate> UpdateAsync(LocalTemplate notice)
+        public static async Task<LocalTemplate> UpdateAsync(LocalTemplate template)
         {
-            await conn.UpdateAsync(notice);
-            return notice;
+            await conn.UpdateAsync(template);
+            return template;
         }
-        public static LocalTemplate Update(LocalTemplate notice)
+        public static LocalTemplate Update(LocalTemplate template)
         {
-            db.Update(notice);
-            return notice;
+            db.Update(template);
+            return template;
         }
         /// <summary>
         /// The insert assigns LocalId; returning the instance exposes it to callers.
         /// </summary>
-        public static async Task<LocalTemplate> AddAsync(LocalTemplate notice)
+        public static async Task<LocalTemplate> AddAsync(LocalTemplate template)
         {
-            await conn.InsertAsync(notice);
-            return notice;
+            await conn.InsertAsync(template);
+            return template;
         }
-        public static LocalTemplate Add(LocalTemplate notice)
+        public static LocalTemplate Add(LocalTemplate template)
         {
-            db.Insert(notice);
-            return notice;
+            db.Insert(template);
+            return template;
         }
-        public static async Task DeleteAsync(LocalTemplate notice)
+        public static async Task DeleteAsync(LocalTemplate template)
         {
-            await conn.DeleteAsync(notice);
+            await conn.DeleteAsync(template);
         }
-        public static void Delete(LocalTemplate notice)
+        public static void Delete(LocalTemplate template)
         {
-            db.Delete(notice);
+            db.Delete(template);
         }
 
         public static async Task<List<LocalTemplate>> GetAllAsync()

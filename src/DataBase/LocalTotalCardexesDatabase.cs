@@ -33,48 +33,48 @@ namespace FenneVio.Droid.DataBase
         /// <summary>
         /// Update and Delete find the row by LocalId, so the entry must already have been stored.
         /// </summary>
-        public static async Task<LocalTotalCardex> UpdateAsync(LocalTotalCardex notice)
+        public static async Task<LocalTotalCardex> UpdateAsync(LocalTotalCardex totalCardex)
         {
 
-            await conn.UpdateAsync(notice);
+            await conn.UpdateAsync(totalCardex);
 
-            return notice;
+            return totalCardex;
         }
 
-        public static LocalTotalCardex Update(LocalTotalCardex notice)
+        public static LocalTotalCardex Update(LocalTotalCardex totalCardex)
         {
 
-            db.Update(notice);
+            db.Update(totalCardex);
 
-            return notice;
+            return totalCardex;
         }
 
-        public static async Task<LocalTotalCardex> AddAsync(LocalTotalCardex notice)
+        public static async Task<LocalTotalCardex> AddAsync(LocalTotalCardex totalCardex)
         {
 
-            await conn.InsertAsync(notice);
+            await conn.InsertAsync(totalCardex);
 
-            return notice;
+            return totalCardex;
         }
 
-        public static LocalTotalCardex Add(LocalTotalCardex notice)
+        public static LocalTotalCardex Add(LocalTotalCardex totalCardex)
         {
 
-            db.Insert(notice);
+            db.Insert(totalCardex);
 
-            return notice;
+            return totalCardex;
         }
 
-        public static async Task DeleteAsync(LocalTotalCardex notice)
+        public static async Task DeleteAsync(LocalTotalCardex totalCardex)
         {
 
-            await conn.DeleteAsync(notice);
+            await conn.DeleteAsync(totalCardex);
         }
 
-        public static void Delete(LocalTotalCardex notice)
+        public static void Delete(LocalTotalCardex totalCardex)
         {
 
-            db.Delete(notice);
+            db.Delete(totalCardex);
         }
 
         /// <summary>
