@@ -149,9 +149,9 @@ namespace FenneVio.Droid.Activities
             var resourceId = Resources.GetIdentifier("status_bar_height", "dimen", "android");
             if (resourceId > 0)
             {
-                StatusBarHeight = (int)Resources.GetDimensionPixelSize(resourceId);
+                StatusBarHeight = Resources.GetDimensionPixelSize(resourceId);
             }
-            return (int)StatusBarHeight;
+            return StatusBarHeight;
         }
 
         protected void ChangeStatusBarColor(Color color)

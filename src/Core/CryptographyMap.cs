@@ -24,7 +24,7 @@ namespace FenneVio.Droid.Core
         {
             // Character codes '0' to '9' (48 to 57) become 0 to 9; smaller values are taken as
             // digits already.
-            if (Digit >= (ushort)'0') Digit -= (ushort)'0';
+            if (Digit >= '0') Digit -= '0';
 
             // The letter position follows the current millisecond, so one digit can map to
             // different letters on each call.

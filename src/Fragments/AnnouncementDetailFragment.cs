@@ -93,7 +93,7 @@ namespace FenneVio.Droid.Fragments
         private void ShowParent()
         {
             var fr = new AnnouncementsFragment();
-            ((FragmentActivity)MyActivity)
+            MyActivity
                         .SupportFragmentManager
                         .BeginTransaction()
                         .Replace(Resource.Id.content_frame, fr)

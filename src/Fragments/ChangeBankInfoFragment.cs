@@ -51,7 +51,7 @@ namespace FenneVio.Droid.Fragments
         {
             base.OnCreateView(inflater, container, savedInstanceState);
             View view = inflater.Inflate(Resource.Layout.ChangeBankInfoFragment, null);
-            ((Activity)MyActivity).Title = this.Resources.GetString(Resource.String.account_info);
+            MyActivity.Title = this.Resources.GetString(Resource.String.account_info);
             MyActivity.FillTitle();
             this.HasOptionsMenu = true;
             ConfigFragment(view);
@@ -332,7 +332,7 @@ namespace FenneVio.Droid.Fragments
             {
                 SHAcountNumber = item.SHAcountNumber;
             }
-            ((Activity)MyActivity).RunOnUiThread(() =>
+            MyActivity.RunOnUiThread(() =>
             {
                 txtSHAcountNumber.Text = SHAcountNumber;
             });
@@ -345,7 +345,7 @@ namespace FenneVio.Droid.Fragments
             {
                 SHMobileNumber = item.SHMobileNumber;
             }
-            ((Activity)MyActivity).RunOnUiThread(() =>
+            MyActivity.RunOnUiThread(() =>
             {
                 txtSHMobileNumber.Text = SHMobileNumber;
             });
@@ -374,7 +374,7 @@ namespace FenneVio.Droid.Fragments
 
             var spinner = view.FindViewById<Spinner>(Resource.Id.spinnerNumbers);
             var SpinnerList = LocalBankTypesDatabase.GetOneByServerId(1);
-            ((Activity)MyActivity).RunOnUiThread(() =>
+            MyActivity.RunOnUiThread(() =>
             {
                 spinner.Adapter = adapter;
                 // The handler is added only on the local fill, once per view, so later server

@@ -77,7 +77,7 @@ namespace FenneVio.Droid.Fragments
         private void ShowParent()
         {
             var fr = new NewsFragment();
-            ((FragmentActivity)MyActivity)
+            MyActivity
                         .SupportFragmentManager
                         .BeginTransaction()
                         .Replace(Resource.Id.content_frame, fr)

@@ -71,7 +71,7 @@ namespace FenneVio.Droid.Fragments
             // can be called again once it becomes visible.
             var UserField = this.UserVisibleHint;
             Activity.Title = Resources.GetString(Resource.String.youtubeChannel);
-            ((MainActivity)MyActivity).FillTitle();
+            MyActivity.FillTitle();
             HasOptionsMenu = true;
             view = inflater.Inflate(Resource.Layout.NewsLayout, null);
             DataLoaded = false;
@@ -146,7 +146,7 @@ namespace FenneVio.Droid.Fragments
             // so refilling the list and notifying is enough.
             if (FromServer)
             {
-                ((MainActivity)MyActivity).RunOnUiThread(() =>
+                MyActivity.RunOnUiThread(() =>
                 {
                     mAdapter.NotifyDataSetChanged();
                     DataLoaded = true;
@@ -180,7 +180,7 @@ namespace FenneVio.Droid.Fragments
                         Date = S.Date
                     }).ToList());
                 }
-                ((MainActivity)MyActivity).RunOnUiThread(() => LoadDataFromLocal(true));
+                MyActivity.RunOnUiThread(() => LoadDataFromLocal(true));
             }
         }
 
@@ -194,7 +194,7 @@ namespace FenneVio.Droid.Fragments
 
             var bundle = new Bundle();
             bundle.PutString("Id", item.Id);
-            ((MainActivity)MyActivity).ListItemClicked((int)ActionItems.NewsDetail, bundle);
+            MyActivity.ListItemClicked((int)ActionItems.NewsDetail, bundle);
         }
     }
 }

@@ -34,7 +34,7 @@ namespace FenneVio.Droid.Fragments
         {
             base.OnCreateView(inflater, container, savedInstanceState);
             View view = inflater.Inflate(Resource.Layout.PersonalInfoFragment, null);
-            ((Activity)MyActivity).Title = this.Resources.GetString(Resource.String.personal_info);
+            MyActivity.Title = this.Resources.GetString(Resource.String.personal_info);
             MyActivity.FillTitle();
             this.HasOptionsMenu = true;
             ConfigFragment(view);
@@ -181,7 +181,7 @@ namespace FenneVio.Droid.Fragments
                 SHEmail = item.SHEmail;
             }
 
-            ((Activity)MyActivity).RunOnUiThread(() =>
+            MyActivity.RunOnUiThread(() =>
             {
                 view.FindViewById<TextView>(Resource.Id.txtStockCode).Text = StockCode.ToString();
                 view.FindViewById<TextView>(Resource.Id.txtBourseCode).Text = BourseCode;

@@ -37,7 +37,7 @@ namespace FenneVio.Droid.Fragments
 
             // Sets the activity title and asks the main activity to refresh its title display.
             Activity.Title = Resources.GetString(Resource.String.priorityForm);
-            ((MainActivity)MyActivity).FillTitle();
+            MyActivity.FillTitle();
             HasOptionsMenu = true;
 
             var view = inflater.Inflate(Resource.Layout.PriorityForm, null);

@@ -25,7 +25,7 @@ namespace FenneVio.Droid.Fragments
             base.OnCreateView(inflater, container, savedInstanceState);
 
             Activity.Title = Resources.GetString(Resource.String.publishCard);
-            ((MainActivity)MyActivity).FillTitle();
+            MyActivity.FillTitle();
             HasOptionsMenu = true;
             return inflater.Inflate(Resource.Layout.PublishCardLayout, null);
         }

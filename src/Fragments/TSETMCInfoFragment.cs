@@ -56,7 +56,7 @@ namespace FenneVio.Droid.Fragments
 
             var UserField = this.UserVisibleHint;
             Activity.Title = Resources.GetString(Resource.String.aboutMarket);
-            ((MainActivity)MyActivity).FillTitle();
+            MyActivity.FillTitle();
             HasOptionsMenu = true;
             view = inflater.Inflate(Resource.Layout.TSETMCInfoLayout, null);
             DataLoaded = false;
@@ -198,7 +198,7 @@ namespace FenneVio.Droid.Fragments
             var Last = TSETMCInfo.Last;
             var HEven = TSETMCInfo.HEven;
 
-            ((MainActivity)MyActivity).RunOnUiThread(() =>
+            MyActivity.RunOnUiThread(() =>
             {
                 // DEven is read as yyyyMMdd and reformatted to yyyy/MM/dd before conversion to the
                 // Persian calendar; a shorter value throws here.

@@ -53,7 +53,7 @@ namespace FenneVio.Droid.Fragments
             base.OnCreateView(inflater, container, savedInstanceState);
 
             Activity.Title = Resources.GetString(Resource.String.totalCardex);
-            ((MainActivity)MyActivity).FillTitle();
+            MyActivity.FillTitle();
             HasOptionsMenu = true;
             var view = inflater.Inflate(Resource.Layout.TotalCardexLayout, null);
             ConfigFragment(view);
@@ -164,7 +164,7 @@ namespace FenneVio.Droid.Fragments
                 AdapterItems.Add(model);
             }
 
-            ((MainActivity)MyActivity).RunOnUiThread(() =>
+            MyActivity.RunOnUiThread(() =>
             {
                 txtSumBed.Text = SumBed == 0 ? "0" : SumBed.ToString("#,#");
                 txtSumBes.Text = SumBes == 0 ? "0" : SumBes.ToString("#,#");
@@ -175,7 +175,7 @@ namespace FenneVio.Droid.Fragments
 
             if (FromServer)
             {
-                ((MainActivity)MyActivity).RunOnUiThread(() =>
+                MyActivity.RunOnUiThread(() =>
                 {
                     mAdapter.NotifyDataSetChanged();
                 });
@@ -227,7 +227,7 @@ namespace FenneVio.Droid.Fragments
                     Outgo = S.Outgo
                 }).ToList());
                 // The list that the adapter shows is refilled on the UI thread only.
-                ((MainActivity)MyActivity).RunOnUiThread(() => LoadDataFromLocal(true));
+                MyActivity.RunOnUiThread(() => LoadDataFromLocal(true));
             }
         }
     }
