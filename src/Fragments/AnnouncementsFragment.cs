@@ -19,6 +19,7 @@ using FenneVio.Droid.Helpers;
 using FenneVio.Droid.Result;
 using System.Threading;
 using FenneVio.Droid.Core.Calendar;
+using FenneVio.Droid.Core.Model;
 
 namespace FenneVio.Droid.Fragments
 {
@@ -162,7 +163,7 @@ namespace FenneVio.Droid.Fragments
             Bundle bundle = new Bundle();
             bundle.PutString("Id", Item.Id);
 
-            MyActivity.ListItemClicked(13, bundle);
+            MyActivity.ListItemClicked((int)ActionItems.AnnouncementDetail, bundle);
         }
     }
 }

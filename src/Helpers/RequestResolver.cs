@@ -20,7 +20,7 @@ namespace FenneVio.Droid.Helpers
         public static BaseResult<T> ResolveUrl(string url, string json = "", string method = "GET")
         {
             var baseResult = GetBaseResult();
-            if (baseResult.ResultStatusCode == -2)
+            if (baseResult.ResultStatusCode == (int)AppResultStatusCodes.NetworkConnectionException)
             {
                 /*ارتباط با اینترنت بر فرار نمیباشد*/
                 return baseResult;
@@ -46,7 +46,7 @@ namespace FenneVio.Droid.Helpers
         public static async Task<BaseResult<T>> ResolveUrlAsync(string url, string json = "", string method = "GET")
         {
             var baseResult = GetBaseResult();
-            if (baseResult.ResultStatusCode == -2)
+            if (baseResult.ResultStatusCode == (int)AppResultStatusCodes.NetworkConnectionException)
             {
                 /*ارتباط با اینترنت بر فرار نمیباشد*/
                 return await Task.Run(() => baseResult);
@@ -71,18 +71,18 @@ namespace FenneVio.Droid.Helpers
         {
             var rslt = new BaseResult<T>
             {
-                ResultStatusCode = -1,
+                ResultStatusCode = (int)AppResultStatusCodes.NoNetworkConnection,
                 ReasonPhrase = "ارتباط با اینترنت بر قرار نمی باشد.",
                 Data = default(T)
             };
 
             if (!Network.Detect(Android.App.Application.Context))
             {
-                rslt.ResultStatusCode = -2;
+                rslt.ResultStatusCode = (int)AppResultStatusCodes.NetworkConnectionException;
             }
             else if (!Network.HasActiveInternetConnection(Android.App.Application.Context))
             {
-                rslt.ResultStatusCode = -2;
+                rslt.ResultStatusCode = (int)AppResultStatusCodes.NetworkConnectionException;
             }
             return rslt;
         }
