@@ -49,7 +49,7 @@ namespace FenneVio.Droid.Core
         public static string GetDigit(char ch)
         {
             // Letters A to F and a to f are returned unchanged.
-            if (!IsNumeric(ch))
+            if (!IsHexLetter(ch))
             {
                 // The first name containing ch gives the digit; a character found in no name comes
                 // back unchanged.
@@ -64,7 +64,7 @@ namespace FenneVio.Droid.Core
             return ch.ToString();
         }
 
-        private static bool IsNumeric(char ch)
+        private static bool IsHexLetter(char ch)
         {
             return (ch >= 'A' && ch <= 'F') || (ch >= 'a' && ch <= 'f');
         }

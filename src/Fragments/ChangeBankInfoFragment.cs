@@ -29,14 +29,14 @@ namespace FenneVio.Droid.Fragments
         public ChangeBankInfoFragment()
         {
             // RetainInstance keeps this fragment object across configuration changes, so fields
-            // such as SpinnerId and ChannelsDic survive a rotation.
+            // such as SpinnerId and BankIds survive a rotation.
             this.RetainInstance = true;
         }
         /// <summary>
         /// Maps a spinner index, minus one for the prompt row, to the server id of that bank type;
-        /// rebuilt on every FillView3.
+        /// rebuilt on every FillBankTypes.
         /// </summary>
-        Dictionary<int, int> ChannelsDic;
+        Dictionary<int, int> BankIds;
         /// <summary>
         /// Server id of the chosen bank; 0 while the prompt row is selected.
         /// </summary>
@@ -66,9 +66,9 @@ namespace FenneVio.Droid.Fragments
 
             // Local loads run on the calling thread before any network call, so cached values
             // appear at once; each fill posts its UI work with RunOnUiThread.
-            LoadDataFromLocal1(view);
-            LoadDataFromLocal2(view);
-            LoadDataFromLocal3(view);
+            LoadBankInfoFromLocal(view);
+            LoadPersonalInfoFromLocal(view);
+            LoadBankTypesFromLocal(view);
 
             // The server refresh runs on a pool thread; the three loads run strictly one after
             // another, a load that throws skips the ones after it, and HideLoading runs either way.
@@ -77,11 +77,11 @@ namespace FenneVio.Droid.Fragments
                 ShowLoading();
                 try
                 {
-                    await LoadDataFromServer1(view);
-                    await LoadDataFromServer2(view);
+                    await LoadBankInfoFromServer(view);
+                    await LoadPersonalInfoFromServer(view);
                     // Bank types load last, so the spinner adapter is replaced at the end of the
                     // refresh.
-                    await LoadDataFromServer3(view);
+                    await LoadBankTypesFromServer(view);
                 }
                 catch (Exception)
                 {
@@ -172,27 +172,27 @@ namespace FenneVio.Droid.Fragments
         /// <summary>
         /// FromServer is not used here; the fill only reads whatever row is cached.
         /// </summary>
-        void LoadDataFromLocal1(View view, bool FromServer = false)
+        void LoadBankInfoFromLocal(View view, bool FromServer = false)
         {
             var item = LocalBankInfosDatabase.GetOne();
-            FillView1(view, item);
+            FillAccountNumber(view, item);
         }
 
-        void LoadDataFromLocal2(View view, bool FromServer = false)
+        void LoadPersonalInfoFromLocal(View view, bool FromServer = false)
         {
             var item = LocalPersonalInfosDatabase.GetOne();
-            FillView2(view, item);
+            FillMobileNumber(view, item);
         }
 
-        void LoadDataFromLocal3(View view, bool FromServer = false)
+        void LoadBankTypesFromLocal(View view, bool FromServer = false)
         {
             // FromServer is passed through so the spinner selection handler is attached only on
             // the first fill.
             var items = LocalBankTypesDatabase.GetAll();
-            FillView3(view, items, FromServer);
+            FillBankTypes(view, items, FromServer);
         }
 
-        async Task LoadDataFromServer1(View view)
+        async Task LoadBankInfoFromServer(View view)
         {
             string url = MyActivity.GetFullApiUrl("BankInfo/GetInfo");
 
@@ -227,11 +227,11 @@ namespace FenneVio.Droid.Fragments
 
                 // Refills the field from the cache just written, keeping the local table as the
                 // single source for the view.
-                LoadDataFromLocal1(view, true);
+                LoadBankInfoFromLocal(view, true);
             }
         }
 
-        async Task LoadDataFromServer2(View view)
+        async Task LoadPersonalInfoFromServer(View view)
         {
             string url = MyActivity.GetFullApiUrl("PersonalInfo/GetInfo");
 
@@ -280,11 +280,11 @@ namespace FenneVio.Droid.Fragments
                     });
                 }
 
-                LoadDataFromLocal2(view, true);
+                LoadPersonalInfoFromLocal(view, true);
             }
         }
 
-        async Task LoadDataFromServer3(View view)
+        async Task LoadBankTypesFromServer(View view)
         {
             // Bank types are not filtered by stock code, so this request does not read the stored
             // user.
@@ -294,7 +294,7 @@ namespace FenneVio.Droid.Fragments
             if (result.ResultStatusCode == ResultStatusCodes.OK.GetHashCode())
             {
                 var items = result.Data.Data;
-                // The whole bank-type table is replaced; ids come from the server so ChannelsDic
+                // The whole bank-type table is replaced; ids come from the server so BankIds
                 // stays in step with it.
                 await LocalBankTypesDatabase.TruncateAsync();
                 if (items != null)
@@ -306,14 +306,13 @@ namespace FenneVio.Droid.Fragments
                     }).ToList());
                 }
 
-                LoadDataFromLocal3(view, true);
+                LoadBankTypesFromLocal(view, true);
             }
         }
 
         private void spinner_ItemSelected(object sender, AdapterView.ItemSelectedEventArgs e)
         {
-            Spinner spinner = (Spinner)sender;
-            // The prompt row has no entry in ChannelsDic, so it is handled before the lookup.
+            // The prompt row has no entry in BankIds, so it is handled before the lookup.
             if (e.Position == 0)
             {
                 this.SpinnerId = 0;
@@ -321,10 +320,10 @@ namespace FenneVio.Droid.Fragments
             }
             // Spinner index 1 maps to dictionary key 0; for example, the third bank shown, at
             // position 3, reads key 2.
-            this.SpinnerId = this.ChannelsDic[e.Position - 1];
+            this.SpinnerId = this.BankIds[e.Position - 1];
         }
 
-        void FillView1(View view, LocalBankInfo item)
+        void FillAccountNumber(View view, LocalBankInfo item)
         {
             // Defaults to empty so a missing cached row clears the field.
             string SHAcountNumber = string.Empty;
@@ -338,7 +337,7 @@ namespace FenneVio.Droid.Fragments
             });
         }
 
-        void FillView2(View view, LocalPersonalInfo item)
+        void FillMobileNumber(View view, LocalPersonalInfo item)
         {
             string SHMobileNumber = string.Empty;
             if (item != null)
@@ -351,21 +350,20 @@ namespace FenneVio.Droid.Fragments
             });
         }
 
-        void FillView3(View view, List<LocalBankType> items, bool FromServer)
+        void FillBankTypes(View view, List<LocalBankType> items, bool FromServer)
         {
             List<string> dataSpinner = new List<string>();
             // The prompt is always item 0, which shifts every bank one place; spinner_ItemSelected
             // undoes that shift.
             dataSpinner.Add("نام بانک را انتخاب نمایید");
-            this.ChannelsDic = new Dictionary<int, int>();
+            this.BankIds = new Dictionary<int, int>();
             int SerialNumber = 0;
             // Keys follow list order from 0, so two banks with the same id still get distinct
             // positions.
             foreach (var item in items)
             {
-                string CHTitle = item.Title;
-                this.ChannelsDic.Add(SerialNumber++, item.Id);
-                dataSpinner.Add(CHTitle);
+                this.BankIds.Add(SerialNumber++, item.Id);
+                dataSpinner.Add(item.Title);
             }
 
             // A new adapter each time resets the spinner to position 0, so a refresh drops the

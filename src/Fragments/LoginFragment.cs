@@ -85,13 +85,13 @@ namespace FenneVio.Droid.Fragments
             var etxtSureName = view.FindViewById<EditText>(Resource.Id.txtSureName);
             var etxtPass = view.FindViewById<EditText>(Resource.Id.txtPass);
 
-            var Surename = etxtName.Text.ConvertToGeorgianNumber();
-            var Name = etxtSureName.Text.ConvertToGeorgianNumber();
+            var Name = etxtName.Text.ConvertToGeorgianNumber();
+            var SureName = etxtSureName.Text.ConvertToGeorgianNumber();
             var Password = etxtPass.Text.ConvertToGeorgianNumber();
             Password = Password.CalculateMD5Hash();
-            Surename = UsernameGenerator.MakeUserName(Surename);
+            Name = UsernameGenerator.MakeUserName(Name);
 
-            var Ticket = await MyActivity.AuthenticateUser(Surename + Name, Password);
+            var Ticket = await MyActivity.AuthenticateUser(Name + SureName, Password);
             if (string.IsNullOrEmpty(Ticket))
             {
                 ((PureActivity)Activity).Toast(this.Resources.GetString(Resource.String.IncorectInfo));
@@ -105,7 +105,7 @@ namespace FenneVio.Droid.Fragments
             else
             {
                 OSDataHandler.SetPreferencesData("Ticket", Ticket);
-                OSDataHandler.SetPreferencesData("Username", Surename + Name);
+                OSDataHandler.SetPreferencesData("Username", Name + SureName);
                 OSDataHandler.SetPreferencesData("Password", Password);
                 MyActivity.Ticket = Ticket;
                 MyActivity.ListItemClicked(Position, null);
