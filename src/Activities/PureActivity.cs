@@ -42,9 +42,8 @@ namespace FenneVio.Droid.Activities
                 {
                     return JavaSystem.GetProperty("http.agent", "Android");
                 }
-                catch(System.Exception exp)
+                catch (System.Exception)
                 {
-                    String Reason = exp.Message;
                     return "Android";
                 }
             }

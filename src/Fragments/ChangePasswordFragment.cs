@@ -94,11 +94,11 @@ namespace FenneVio.Droid.Fragments
 
         async Task ChangePassword()
         {
-            var strOld = Global.ConvertToGeorgianNumber(txtOldPassword.Text);
-            var str1 = Global.ConvertToGeorgianNumber(txtPassword.Text);
-            var str2 = Global.ConvertToGeorgianNumber(txtRePassword.Text);
+            var oldPassword = Global.ConvertToGeorgianNumber(txtOldPassword.Text);
+            var newPassword = Global.ConvertToGeorgianNumber(txtPassword.Text);
+            var rePassword = Global.ConvertToGeorgianNumber(txtRePassword.Text);
 
-            if (str1 != str2)
+            if (newPassword != rePassword)
             {
                 txtResult.Text = "رمز عبور و تکرار آن یکسان نیستند.";
                 txtResult.SetTextColor(Color.White);
@@ -107,11 +107,11 @@ namespace FenneVio.Droid.Fragments
 
             ShowLoading();
 
-            strOld = Global.CalculateMD5Hash(strOld);
-            str1 = Global.CalculateMD5Hash(str1);
-            str2 = Global.CalculateMD5Hash(str2);
+            oldPassword = Global.CalculateMD5Hash(oldPassword);
+            newPassword = Global.CalculateMD5Hash(newPassword);
+            rePassword = Global.CalculateMD5Hash(rePassword);
 
-            await ChangeServerPass(strOld, str1);
+            await ChangeServerPass(oldPassword, newPassword);
             HideLoading();
 
             var imm = (InputMethodManager)Context.GetSystemService(Android.Content.Context.InputMethodService);
@@ -134,8 +134,7 @@ namespace FenneVio.Droid.Fragments
             else if (result.ResultStatusCode == ResultStatusCodes.OK.GetHashCode())
             {
                 string Username = OSDataHandler.GetPreferencesData("Username");
-                var data = await MyActivity.AuthenticateUser(Username, Password);
-                string Ticket = data;
+                string Ticket = await MyActivity.AuthenticateUser(Username, Password);
 
                 var item = await LocalUserDatabase.GetOneAsync();
                 item.SHUserPassword = Password;

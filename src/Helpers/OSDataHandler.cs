@@ -106,8 +106,7 @@ namespace FenneVio.Droid.Helpers
         public static string GetActivityName()
         {
             IList<ActivityManager.RunningTaskInfo> runningTaskInfo = ((ActivityManager)Android.App.Application.Context.GetSystemService(Context.ActivityService)).GetRunningTasks(1);
-            var cn = runningTaskInfo[0].TopActivity;
-            return runningTaskInfo[0].TopActivity.ClassName; ;
+            return runningTaskInfo[0].TopActivity.ClassName;
         } 
         #endregion
         public static async Task<int> ShowBadge(Context context)
